@@ -37,7 +37,7 @@ public static class Program
         shop.noteNumberText.text = PlayerPrefs.GetInt("noteNumber", 0).ToString();
         shop.gameObject.SetActive(true);
         Show(shop);
-        var buttons = new Dictionary<string, (GameObject button, Action click)>//a click reaches only a button on the screen
+        var buttons = new Dictionary<string, (GameObject gameObject, Action click)>//a click reaches only a button on the screen
         {
             ["left"] = (shop.leftMoveBtn, shop.leftMove),
             ["right"] = (shop.rightMoveBtn, shop.rightMove),
@@ -53,7 +53,7 @@ public static class Program
             {
                 Console.WriteLine("commands: " + string.Join(", ", buttons.Keys));
             }
-            else if (button.button == null ? shop.gameObject.activeSelf : !shop.gameObject.activeSelf || !button.button.activeSelf)
+            else if (button.gameObject == null ? shop.gameObject.activeSelf : !shop.gameObject.activeSelf || !button.gameObject.activeSelf)
             {
                 Console.WriteLine(line.Trim() + " is not on the screen");
             }
